@@ -1,0 +1,7 @@
+namespace UDS.MenuMgr
+{
+    public partial class MenuInfo
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -25,7 +25,7 @@ namespace UDS.Portal
                     Session["UserTrueName"] = user.USERTRUENAME;
                     Session["UserRole"] = user.USERROLES;
                     Session["UserDeptID"] = user.USERDEPTID;
-                    Response.Redirect("default.aspx");
+                    Response.Redirect("Default.aspx");
                 }
                 else
                 {

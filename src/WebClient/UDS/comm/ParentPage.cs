@@ -43,7 +43,7 @@ namespace UDS.comm
         {
             if (UserUID == "" || UserTrueName == "" || UserRole == "")
             {
-                Response.Write("<script language=\"javascript\" type=\"text/javascript\">parent.location.href=\"../Portal/Logon.aspx\";</script>");
+                Response.Write("<script language=\"javascript\" type=\"text/javascript\">parent.location.href=\"../Portal/logon.aspx\";</script>");
             }
             base.OnLoad(e);
         }

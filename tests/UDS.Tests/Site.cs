@@ -8,7 +8,7 @@ namespace UDS.Tests;
 
 public class Site
 {
-    readonly HttpClient client = new(new HttpClientHandler { CookieContainer = new CookieContainer() }) { BaseAddress = new Uri("http://127.0.0.1:8080/") };
+    readonly HttpClient client = new(new HttpClientHandler { CookieContainer = new CookieContainer() });
     public string Html = "";
     public Uri Url = new("http://127.0.0.1:8080/");
 
@@ -33,7 +33,7 @@ public class Site
                 form[Attribute(input.Value, "name")] = WebUtility.HtmlDecode(Attribute(input.Value, "value"));
         }
         foreach (Match select in Regex.Matches(Html, "<select name=\"(\\w+)\".*?</select>", RegexOptions.Singleline))
-            form[select.Groups[1].Value] = Attribute(Regex.Match(select.Value, "<option selected=\"selected\"[^>]*>|<option [^>]*>").Value, "value");
+            form[select.Groups[1].Value] = Attribute(Regex.Match(select.Value, "<option selected=\"selected\"[^>]*>").Value, "value");
         for (int i = 0; i < set.Length; i += 2)
             form[set[i]] = set[i + 1];
         return Read(client.PostAsync(Url, new FormUrlEncodedContent(form)).Result);

@@ -3,7 +3,7 @@
 # ./run.sh test:  the same with the database made afresh, then runs the tests
 set -euo pipefail
 cd "$(dirname "$0")"
-command -v fastcgi-mono-server4 nginx pg_ctlcluster curl >/dev/null || {
+type -P fastcgi-mono-server4 nginx pg_ctlcluster curl >/dev/null || {
     apt-get update
     DEBIAN_FRONTEND=noninteractive apt-get install -y mono-fastcgi-server4 nginx-light postgresql curl
 }

@@ -23,5 +23,6 @@ public class PortalTests
         Site site = new();
         string href = Regex.Match(site.Get("Portal/Default.aspx"), "^<script [^>]*>parent.location.href=\"([^\"]+)\";</script>").Groups[1].Value;
         Assert.Contains("id=\"txt_UserName\"", site.Get(href));
+        Assert.DoesNotContain("总部", site.Get("/DeptMgr/DeptList.aspx"));
     }
 }

@@ -44,6 +44,7 @@ namespace UDS.comm
             if (UserUID == "" || UserTrueName == "" || UserRole == "")
             {
                 Response.Write("<script language=\"javascript\" type=\"text/javascript\">parent.location.href=\"../Portal/logon.aspx\";</script>");
+                Response.End();
             }
             base.OnLoad(e);
         }

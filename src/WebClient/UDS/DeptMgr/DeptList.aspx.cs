@@ -27,9 +27,9 @@ namespace UDS.DeptMgr
             {
                 sBuilder.Append("<tr>");
                 sBuilder.Append("<td><input type=\"checkbox\" name=\"infosid1\" value=\"1\" /></td>");
-                sBuilder.Append("<td>" + dataSet.Tables["T_List"].Rows[i]["DEPT_NAME"].ToString() + "</td>");
-                sBuilder.Append("<td>" + dataSet.Tables["T_List"].Rows[i]["DEPT_ADDR"].ToString() + "</td>");
-                sBuilder.Append("<td>" + dataSet.Tables["T_List"].Rows[i]["DEPT_TEL"].ToString() + "</td>");
+                sBuilder.Append("<td>" + HttpUtility.HtmlEncode(dataSet.Tables["T_List"].Rows[i]["DEPT_NAME"].ToString()) + "</td>");
+                sBuilder.Append("<td>" + HttpUtility.HtmlEncode(dataSet.Tables["T_List"].Rows[i]["DEPT_ADDR"].ToString()) + "</td>");
+                sBuilder.Append("<td>" + HttpUtility.HtmlEncode(dataSet.Tables["T_List"].Rows[i]["DEPT_TEL"].ToString()) + "</td>");
                 if (dataSet.Tables["T_List"].Rows[i]["DEPT_ENABLED"].ToString() == "1")
                 {
                     sBuilder.Append("<td>是</td>");

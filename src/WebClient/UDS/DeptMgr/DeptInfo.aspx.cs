@@ -92,6 +92,8 @@ namespace UDS.DeptMgr
                 catch
                 {
                     ts.VoteRollBack();
+                    ClientScript.RegisterStartupScript(this.GetType(), "error", "<script>alert('保存失败');</script>");
+                    return;
                 }
             }
             Response.Redirect("DeptList.aspx");

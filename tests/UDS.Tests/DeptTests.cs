@@ -41,14 +41,14 @@ public class DeptTests
         Assert.Contains("value=\"广州市1号\" name=\"txt_addr\"", site.Html);
         Assert.Contains("name=\"rbl_enable\" value=\"0\" checked=\"checked\"", site.Html);
         Assert.Contains("value=\"0\" name=\"txt_sequence\"", site.Html);
-        site.PostBack("txt_deptname", "测试二部", "btn_submit", "提交");
+        site.PostBack("txt_deptname", "测试&二部", "btn_submit", "提交");
         Assert.Contains("共 7 条记录", site.Html);
-        Assert.Contains("<td>测试二部</td><td>广州市1号</td><td>020-1</td><td>否</td><td>0</td>", site.Html);
+        Assert.Contains("<td>测试&amp;二部</td><td>广州市1号</td><td>020-1</td><td>否</td><td>0</td>", site.Html);
 
         site.Get(edit);
         site.PostBack("btn_del", "删除");
         Assert.Contains("共 6 条记录", site.Html);
-        Assert.DoesNotContain("测试二部", site.Html);
+        Assert.DoesNotContain("二部", site.Html);
     }
 
     [Fact]
@@ -56,7 +56,9 @@ public class DeptTests
     {
         site.Get("/DeptMgr/DeptInfo.aspx?action=add");
         site.PostBack("txt_deptname", "无排序部", "txt_sequence", "", "btn_submit", "提交");
-        Assert.EndsWith("/DeptMgr/DeptList.aspx", site.Url.AbsolutePath);
+        Assert.EndsWith("/DeptMgr/DeptInfo.aspx", site.Url.AbsolutePath);
+        Assert.Contains("alert('保存失败')", site.Html);
+        site.Get("/DeptMgr/DeptList.aspx");
         Assert.Contains("共 6 条记录", site.Html);
         Assert.DoesNotContain("无排序部", site.Html);
     }

@@ -1,4 +1,5 @@
 -- UDS 数据库: 表, 视图与初始数据
+create extension pgcrypto;
 create table T_DEPT (
     DEPT_ID serial primary key,
     DEPT_NAME varchar(100) not null,
@@ -10,7 +11,7 @@ create table T_DEPT (
 create table T_USER (
     USER_ID serial primary key,
     USER_UID varchar(50) not null unique,
-    USER_PASSWORD varchar(50) not null,
+    USER_PASSWORD varchar(60) not null,
     USER_TRUENAME varchar(50) not null,
     USER_ROLES varchar(100) not null,
     USER_DEPT_ID int not null
@@ -38,10 +39,10 @@ insert into T_DEPT (DEPT_NAME, DEPT_ADDR, DEPT_TEL, DEPT_ENABLED, DEPT_SORT) val
     ('技术部', '北京市海淀区8号', '010-10000004', 1, 4),
     ('市场部', '上海市浦东新区6号', '021-10000005', 1, 5),
     ('旧仓库', '天津市河西区3号', '022-10000006', 0, 6);
--- 角色1看见全部菜单, 角色2只看见机构管理
+-- 角色1看见全部菜单, 角色2只看见机构管理; 口令存为 bcrypt 散列(口令 admin, dept)
 insert into T_USER (USER_UID, USER_PASSWORD, USER_TRUENAME, USER_ROLES, USER_DEPT_ID) values
-    ('admin', 'admin', '系统管理员', '1', 1),
-    ('dept', 'dept', '机构管理员', '2', 1);
+    ('admin', crypt('admin', gen_salt('bf')), '系统管理员', '1', 1),
+    ('dept', crypt('dept', gen_salt('bf')), '机构管理员', '2', 1);
 insert into T_USER_ROLE values ('admin', 1), ('dept', 2);
 insert into T_MENU values
     (1, 0, 0, 'UDS', null, 1, '根菜单'),

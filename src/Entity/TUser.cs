@@ -28,5 +28,12 @@ namespace Entity
         {
             return FindAll(Restrictions.Eq("USERUID", userUID));
         }
+        /// <summary>
+        /// 口令散列(pgcrypto 的 bcrypt): 以存放的散列为盐, 算出的与存放的相同即口令正确
+        /// </summary>
+        public static string HashPassword(string password, string storedHash)
+        {
+            return EntityQuery.Load("select crypt(:p0, :p1) as HASH", new[] { "T_HASH" }, password, storedHash).Tables["T_HASH"].Rows[0]["HASH"].ToString();
+        }
     }
 }

@@ -19,7 +19,7 @@ namespace UDS.Portal
             if (iList.Count > 0)
             {
                 TUser user = (TUser)iList[0];
-                if (txt_Pwd.Text.Trim() == user.USERPASSWORD)
+                if (TUser.HashPassword(txt_Pwd.Text.Trim(), user.USERPASSWORD) == user.USERPASSWORD)
                 {
                     Session["UserUID"] = user.USERUID;
                     Session["UserTrueName"] = user.USERTRUENAME;

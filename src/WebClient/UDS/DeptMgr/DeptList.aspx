@@ -10,7 +10,7 @@
             <asp:Literal ID="l_DeptList" runat="server" />
         </table>
         共 <asp:Literal ID="l_RowCount" runat="server" /> 条记录
-        第 <asp:Literal ID="l_CurrectPageIndex" runat="server" /> / <asp:Literal ID="l_PageCount" runat="server" /> 页
+        第 <asp:Literal ID="l_CurrentPageIndex" runat="server" /> / <asp:Literal ID="l_PageCount" runat="server" /> 页
         每页 <asp:DropDownList ID="ddl_PageSize" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_PageSize_SelectedIndexChanged">
             <asp:ListItem>5</asp:ListItem>
             <asp:ListItem>10</asp:ListItem>

@@ -43,7 +43,7 @@ namespace UDS.DeptMgr
                 sBuilder.Append("</tr>");
             }
             l_DeptList.Text = sBuilder.ToString();
-            l_CurrectPageIndex.Text = PageIndex.ToString();
+            l_CurrentPageIndex.Text = PageIndex.ToString();
             l_RowCount.Text = RowCount;
             if (Convert.ToInt32(RowCount) <= Convert.ToInt32(ddl_PageSize.SelectedValue))
             {

@@ -5,7 +5,7 @@ namespace UDS.DeptMgr
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
         protected global::System.Web.UI.WebControls.Button btn_new;
         protected global::System.Web.UI.WebControls.Literal l_DeptList;
-        protected global::System.Web.UI.WebControls.Literal l_CurrectPageIndex;
+        protected global::System.Web.UI.WebControls.Literal l_CurrentPageIndex;
         protected global::System.Web.UI.WebControls.Literal l_PageCount;
         protected global::System.Web.UI.WebControls.DropDownList ddl_PageSize;
         protected global::System.Web.UI.WebControls.Literal l_RowCount;

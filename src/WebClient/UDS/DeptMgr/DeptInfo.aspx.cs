@@ -16,14 +16,14 @@ namespace UDS.DeptMgr
         {
             get
             {
-                return Request["action"] == null ? string.Empty : Request["action"].ToString();
+                return Request["action"] == null ? string.Empty : Request["action"];
             }
         }
         private int deptid
         {
             get
             {
-                return Request["deptid"] == null ? 0 : Convert.ToInt32(Request["deptid"].ToString());
+                return Request["deptid"] == null ? 0 : Convert.ToInt32(Request["deptid"]);
             }
         }
 
